@@ -669,6 +669,7 @@ public partial class RMScript : RandomMap
 
   private Class playerGroupingClass = new Class("player Grouping");
   private string m_PopupTextResourceBonus = "{61954}";
+  private int m_FailCount = 0;
   
   
   // Universal Triggers Variables

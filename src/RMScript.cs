@@ -287,30 +287,30 @@ public partial class RMScript : RandomMap
     
       // Nuggets for GS
 		  {
-		    Constraint landCtr = new TerrainDistanceConstraint("nuggetsAwayFromWater", "Water", true, 12);
+		    Constraint nuggetsAwayFromWater = new TerrainDistanceConstraint("nuggetsAwayFromWater", "Water", true, 12);
         // Each pair of constraints confines a nugget to a ring around its quest area. For A the
-        // ring runs from 35 to 65 m, for B from 35 to 70 m. landCtr also requires the nugget to be
-        // 12 m from water.
-        Constraint avoidNugBase = new AreaMaxDistanceConstraint("nuggetNearBaseA", questTargetAreaA, 65);
-        Constraint nugDist = new AreaDistanceConstraint("nuggetAwayFromBaseA", questTargetAreaA, 35);
-        Constraint avoidNugBase1 = new AreaMaxDistanceConstraint("nuggetNearBaseB", questTargetAreaB, 70);
-        Constraint nugDist1 = new AreaDistanceConstraint("nuggetAwayFromBaseB", questTargetAreaB, 35);
+        // ring runs from 35 to 65 m, for B from 35 to 70 m. nuggetsAwayFromWater also requires the
+        // nugget to be 12 m from water.
+        Constraint nuggetNearBaseA = new AreaMaxDistanceConstraint("nuggetNearBaseA", questTargetAreaA, 65);
+        Constraint nuggetAwayFromBaseA = new AreaDistanceConstraint("nuggetAwayFromBaseA", questTargetAreaA, 35);
+        Constraint nuggetNearBaseB = new AreaMaxDistanceConstraint("nuggetNearBaseB", questTargetAreaB, 70);
+        Constraint nuggetAwayFromBaseB = new AreaDistanceConstraint("nuggetAwayFromBaseB", questTargetAreaB, 35);
         Constraint nuggetsApart = new ClassDistanceConstraint("nuggetsApart", nuggetsClass, 30);
           
         placeLegendaryNugget(
-			new List<Constraint>() { avoidNugBase, nugDist, landCtr, nuggetsApart},
+			new List<Constraint>() { nuggetNearBaseA, nuggetAwayFromBaseA, nuggetsAwayFromWater, nuggetsApart},
 			nuggetsClass, -1.0f, -1.0f,
 		  RandomMap.AreaTilesToFraction(130), RandomMap.AreaTilesToFraction(130), 5, "", false);
 		  
 		  placeLegendaryNugget(
-			new List<Constraint>() { avoidNugBase, nugDist, landCtr, nuggetsApart},
+			new List<Constraint>() { nuggetNearBaseA, nuggetAwayFromBaseA, nuggetsAwayFromWater, nuggetsApart},
 			nuggetsClass, -1.0f, -1.0f,
 		  RandomMap.AreaTilesToFraction(130), RandomMap.AreaTilesToFraction(130), 5, "", false);
 		  
 		  // The third nugget leaves out nuggetsApart. It sits near area B, which is far from the
 		  // two nuggets near A.
 		  placeLegendaryNugget(
-			new List<Constraint>() { avoidNugBase1, nugDist1, landCtr},
+			new List<Constraint>() { nuggetNearBaseB, nuggetAwayFromBaseB, nuggetsAwayFromWater},
 			nuggetsClass, -1.0f, -1.0f,
 		  RandomMap.AreaTilesToFraction(130), RandomMap.AreaTilesToFraction(130), 5, "", false);
 		}

@@ -320,8 +320,8 @@ public partial class RMScript : RandomMap
     // Small Hills
 
     RandomMap.SetStatusText("",0.5f);
-    // This gives 4 to 7 candidate islands if RandInt includes its upper bound, or 4 to 6 if it
-    // does not. Each is centred somewhere in the range 0.1 to 0.8 on both axes.
+    // This gives 4 to 7 candidate islands, each centred somewhere in the range 0.1 to 0.8 on both
+    // axes.
     int numSmallHills=4+RandomMap.RandInt(0, 3);
     for (int i=0; i<numSmallHills; i++)
     {
@@ -487,7 +487,7 @@ public partial class RMScript : RandomMap
     int numHuntingTypes = RandomMap.RandInt(4, 6);
     // The loop starts at 1, so it places 5·cNumberPlayers − 1 hunting areas. This uses
     // cNumberPlayers, whereas the mines use cNumberNonGaiaPlayers.
-    for (int i = 1; i < 5 * (base.cNumberPlayers); i++)
+    for (int i = 1; i < 5 * cNumberPlayers; i++)
     {
       GenericHuntingArea placer = new GenericHuntingArea(region, huntableType, numHuntingTypes);
 	  placer.MainArea.AddConstraint(avoidQuestTarget);
@@ -505,13 +505,11 @@ public partial class RMScript : RandomMap
 
     RandomMap.SetStatusText("", 0.83f);
 
-    int predatorCount=-1;
-
     ObjectDef og4 = new ObjectDef("predator");
     // predatorCount gives the pack size for each placement, drawn once, and 2·m_MapSizeMultiplier
     // packs are placed. Predators stay 30 m from players and quest targets, further than other
     // objects do.
-    predatorCount=RandomMap.RandInt(1, suggestedPredatorNum);
+    int predatorCount=RandomMap.RandInt(1, suggestedPredatorNum);
     og4.AddItem(predatorType, predatorCount, 4.0f);
     og4.SetMinDistance(0);
     og4.SetMaxDistance(RandomMap.XFractionToMeters(.5f));

@@ -317,13 +317,13 @@ public partial class RMScript : RandomMap
     }
 
 
-    // Small Hills
+    // Small Islands
 
     RandomMap.SetStatusText("",0.5f);
     // This gives 4 to 7 candidate islands, each centred somewhere in the range 0.1 to 0.8 on both
     // axes.
-    int numSmallHills=4+RandomMap.RandInt(0, 3);
-    for (int i=0; i<numSmallHills; i++)
+    int numSmallIslands=4+RandomMap.RandInt(0, 3);
+    for (int i=0; i<numSmallIslands; i++)
     {
       Area bloc=new Area("small islands"+i);
       bloc.SetWarnFailure(false);
